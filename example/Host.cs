@@ -163,14 +163,14 @@ public static class Host {
 		Cart (-1.9f, -1.97f);
 		Obj ("next", 12f, -2.3f);
 		// Six views of fruit: bg_obj's local x at each view, and how many fruits it holds. In view
-		// each fruit stands in rows at x 1..5.5, y 1.5 and 3, clear of the cart and the scissor.
+		// the fruits stand in rows at x 1..4, y 0.5..3.5, clear of the cart, the scissor and the next view.
 		float[] views = { 8f, 0.5f, -7.69f, -14.39f, -21.02f, -25.95f };
 		int[] counts = { 7, 1, 7, 7, 7, 7 };
 		GameObject bg = Obj ("bg_obj", views [0], 0f);
 		int n = 0;
 		for (int v = 0; v < views.Length; v++) {
 			for (int i = 0; i < counts [v]; i++) {
-				Obj ("fruit" + ++n, 1f + 1.5f * (i % 4) + views [0] - views [v], 1.5f + 1.5f * (i / 4), "fruit_tag", bg).AddComponent<BoxCollider> ();
+				Obj ("fruit" + ++n, 1f + 1.5f * (i % 3) + views [0] - views [v], 0.5f + 1.5f * (i / 3), "fruit_tag", bg).AddComponent<BoxCollider> ();
 			}
 		}
 	}
@@ -178,8 +178,8 @@ public static class Host {
 	static void CaneField () {
 		Sounds ("click");
 		Obj ("hand", 8f, 0f);
-		Draggable ("cutter", 5f, -3f, "cuter_tag").AddComponent<sugarCoiderscript> ();
-		for (int i = 1; i <= 5; i++) Obj ("cane" + i, -7.5f + 1.5f * i, 2.5f, "cane_tag").AddComponent<BoxCollider> ();
+		Draggable ("cutter", 0f, -3.5f, "cuter_tag").AddComponent<sugarCoiderscript> ();
+		for (int i = 1; i <= 5; i++) Obj ("cane" + i, -8.5f + 2.5f * i, 3.5f, "cane_tag").AddComponent<BoxCollider> ();
 		Cart (-7f, -2.36f);
 	}
 
