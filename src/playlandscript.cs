@@ -163,15 +163,15 @@ public class playlandscript : MonoBehaviour {
 			iTween.RotateTo(GameObject.Find("swing"+i),iTween.Hash("z", 0f,"time",0.4f));
 		}
 		GameObject.Find("hand").transform.position = new Vector2(-1.4f,-0.52f);
-		btn2.GetComponent<tk2dButton> ().enabled = true;
+		btn3.GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	IEnumerator gate2_butons() {
 		clk.Play ();
 		GameObject.Find("hand").transform.position = new Vector2(-8f,-0.52f);
-		// Unlike gate4_buton, btn2 is not enabled again here, and the flow ends by bringing in
-		// "next".
-		btn2.GetComponent<tk2dButton> ().enabled = false;
+		// btn3 is disabled while this runs and no gate button is enabled again; the flow ends by
+		// bringing in "next".
+		btn3.GetComponent<tk2dButton> ().enabled = false;
 		iTween.ScaleTo (gate2, iTween.Hash("scale", new Vector3(0f,1.5f,1f),"easetype", iTween.EaseType.linear,"time",0.4f));
 		yield return new WaitForSeconds (1f);
 		s_ch2.SetActive (true);
