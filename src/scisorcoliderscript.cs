@@ -30,11 +30,12 @@ public class scisorcoliderscript : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider col) {
 
-		// Acts only when this object has scisor_tag and the other collider has fruit_tag.
+		// Acts only when this object has scisor_tag and the other collider has fruit_tag and is still
+		// enabled: a fruit that left and came back within the wait has been counted already.
 		yield return new WaitForSeconds (0.1f);		if (this.gameObject.transform.tag == "scisor_tag")
 		{
 			Debug.Log ("fruitsss");
-			if(col.gameObject.tag == "fruit_tag"){
+			if(col.gameObject.tag == "fruit_tag" && col.enabled){
 				Debug.Log ("moveee");
 				GameObject.Find("hand").transform.position = new Vector2(-12f,0.7f);
 				// Lands at a random point within x -3.12 to -0.67 and y -2.18 to -1.18 over 1 s.
@@ -80,7 +81,7 @@ public class scisorcoliderscript : MonoBehaviour {
 					iTween.MoveTo (GameObject.Find ("scissor"), iTween.Hash ("x", -2.63f, "y", -2.11f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f, "islocal", true));
 
 				}
-				if(GameManager.Instance.fruit_count==8)
+				else if(GameManager.Instance.fruit_count==8)
 				{
 					cmp_prt.Play ();
 					cmp.Play ();
@@ -100,7 +101,7 @@ public class scisorcoliderscript : MonoBehaviour {
 					yield return new WaitForSeconds (1.2f);
 					iTween.MoveTo (GameObject.Find ("scissor"), iTween.Hash ("x", -3.96f, "y", -2.11f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f, "islocal", true));
 				}
-				if(GameManager.Instance.fruit_count==15)
+				else if(GameManager.Instance.fruit_count==15)
 				{
 					cmp_prt.Play ();
 					cmp.Play ();
@@ -123,7 +124,7 @@ public class scisorcoliderscript : MonoBehaviour {
 					iTween.MoveTo (GameObject.Find ("scissor"), iTween.Hash ("x", -4.05, "y", -2.11f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f, "islocal", true));
 		
 				}
-				if(GameManager.Instance.fruit_count==22)
+				else if(GameManager.Instance.fruit_count==22)
 				{
 					cmp_prt.Play ();
 					cmp.Play ();
@@ -144,7 +145,7 @@ public class scisorcoliderscript : MonoBehaviour {
 					iTween.MoveTo (GameObject.Find ("scissor"), iTween.Hash ("x", -4.05, "y", -2.11f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f, "islocal", true));
 				}
 				
-				if(GameManager.Instance.fruit_count==29)
+				else if(GameManager.Instance.fruit_count==29)
 				{
 					cmp_prt.Play ();
 					cmp.Play ();
@@ -166,7 +167,7 @@ public class scisorcoliderscript : MonoBehaviour {
 					yield return new WaitForSeconds (1.2f);
 					iTween.MoveTo (GameObject.Find ("scissor"), iTween.Hash ("x", -4.05, "y", -2.11f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f, "islocal", true));
 				}
-				if(GameManager.Instance.fruit_count==36)
+				else if(GameManager.Instance.fruit_count==36)
 				{
 						cmp_prt.Play ();
 						cmp.Play ();

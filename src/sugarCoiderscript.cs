@@ -23,6 +23,8 @@ public class sugarCoiderscript : MonoBehaviour {
 		if(transform.tag=="cuter_tag" && col.gameObject.tag== "cane_tag"){
 			Debug.Log("cutinggg");
 			yield return new WaitForSeconds(1);
+			// A cane that left and came back within the wait has been counted already.
+			if(!col.enabled) yield break;
 			iTween.RotateTo(col.gameObject,iTween.Hash("z",-90f,"easetype",iTween.EaseType.linear,"time",1f));
 			iTween.MoveTo(col.gameObject,iTween.Hash("position",new Vector3(Random.Range(-3f,-1.2f),Random.Range(-1.78f,-0.47f),0),"easetype",iTween.EaseType.easeInOutBack,"time",1f));
 			// Disabling the collider stops the same cane from entering the trigger again and being

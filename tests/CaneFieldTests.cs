@@ -27,6 +27,15 @@ public class CaneFieldTests : Play {
 	}
 
 	[Fact]
+	public void A_cane_that_leaves_and_comes_back_within_the_wait_is_counted_once () {
+		Do ("scene canescene");
+		DragTo ("cutter", -6f, 3.5f);
+		DragTo ("cutter", -6f, 3.5f);
+		Do ("wait 3");
+		Assert.Equal (1, GameManager.Instance.cane_int);
+	}
+
+	[Fact]
 	public void Cane1_follows_the_mouse_and_goes_back_on_release () {
 		CutFiveCanes ();
 		Vector3 start = Get ("cane1").transform.position;

@@ -32,6 +32,29 @@ public class GardenTests : Play {
 		Cut ("fruit1");
 		Do ("wait 0.2");
 		Assert.Equal (1, GameManager.Instance.fruit_count);
+		// Onto fruit2, off and back within the 0.1 s before its collider is disabled.
+		Input.held = true;
+		foreach (float x in new[] { -2.63f, 2.5f, -2.63f, 2.5f }) {
+			Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (x, x > 0 ? 0.5f : -2.11f));
+			Engine.Frame ();
+		}
+		Input.held = false;
+		Do ("wait 0.2");
+		Assert.Equal (2, GameManager.Instance.fruit_count);
+	}
+
+	[Fact]
+	public void A_cut_during_a_checkpoint_does_not_run_the_next_checkpoint_twice () {
+		Do ("scene gardenscene");
+		for (int n = 1; n <= 7; n++) {
+			Cut ("fruit" + n);
+			Do ("wait 0.2");
+		}
+		Do ("wait 3");
+		Cut ("fruit8");
+		Do ("wait 6");
+		Assert.Equal (2, Count ("particles cmp_prt play"));
+		Assert.Equal (-7.69f, Get ("bg_obj").transform.localPosition.x, 2);
 	}
 
 	[Fact]
