@@ -51,17 +51,17 @@ public static class Host {
 		}
 	}
 
-	static void MoveMouse (float x, float y) {
+	public static void MoveMouse (float x, float y) {
 		Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (x, y));
 		Engine.Frame ();
 	}
 
-	static void Press (float x, float y) {
+	public static void Press (float x, float y) {
 		Input.held = true;
 		MoveMouse (x, y);
 	}
 
-	static void Release () {
+	public static void Release () {
 		Input.held = false;
 		Engine.Frame ();
 	}

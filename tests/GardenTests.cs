@@ -33,12 +33,11 @@ public class GardenTests : Play {
 		Do ("wait 0.2");
 		Assert.Equal (1, GameManager.Instance.fruit_count);
 		// Onto fruit2, off and back within the 0.1 s before its collider is disabled.
-		Input.held = true;
-		foreach (float x in new[] { -2.63f, 2.5f, -2.63f, 2.5f }) {
-			Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (x, x > 0 ? 0.5f : -2.11f));
-			Engine.Frame ();
-		}
-		Input.held = false;
+		Host.Press (-2.63f, -2.11f);
+		Host.MoveMouse (2.5f, 0.5f);
+		Host.MoveMouse (-2.63f, -2.11f);
+		Host.MoveMouse (2.5f, 0.5f);
+		Host.Release ();
 		Do ("wait 0.2");
 		Assert.Equal (2, GameManager.Instance.fruit_count);
 	}
