@@ -30,9 +30,10 @@ public class scisorcoliderscript : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider col) {
 
+		yield return new WaitForSeconds (0.1f);
 		// Acts only when this object has scisor_tag and the other collider has fruit_tag and is still
 		// enabled: a fruit that left and came back within the wait has been counted already.
-		yield return new WaitForSeconds (0.1f);		if (this.gameObject.transform.tag == "scisor_tag")
+		if (this.gameObject.transform.tag == "scisor_tag")
 		{
 			Debug.Log ("fruitsss");
 			if(col.gameObject.tag == "fruit_tag" && col.enabled){
