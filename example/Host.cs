@@ -211,7 +211,7 @@ public static class Host {
 		Obj ("hand", -8f, -0.28f);
 		Obj ("round", -1.92f, 1f);
 		Obj ("swing", 5f, 1f);
-		for (int i = 1; i <= 4; i++) Obj ("swing" + i, -3.5f + 1f * i, 0.5f);
+		for (int i = 1; i <= 4; i++) Obj ("swing" + i, -3.5f + i, 0.5f);
 		Obj ("ch1", -8f, -2.24f);
 		Obj ("ch2", -8f, -2.24f);
 		foreach (string s in new[] { "b_ch1", "b_ch2", "s_ch1", "s_ch2", "on" }) Hidden (s, -1.92f, -2.24f);
